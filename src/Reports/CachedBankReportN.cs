@@ -1,0 +1,70 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using CrystalDecisions.ReportSource;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Shared;
+
+namespace ZalraTo.Reports {
+    
+    /// <summary>
+    /// Cache wrapper that hands the viewer new BankReportN reports. Every setting below is fixed in
+    /// code, so changing it means editing this class.
+    /// </summary>
+    [ToolboxBitmapAttribute(typeof(CrystalDecisions.Shared.ExportOptions),"report.bmp")]
+    public class CachedBankReportN: Component, ICachedReport {
+        public CachedBankReportN() {
+        }
+        
+        [Browsable(false),            
+        DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual bool IsCacheable {
+            // This always returns true. The setter discards whatever is assigned, so a caller
+            // cannot turn caching off.
+            get {
+                return true;
+            }
+            set {
+                
+            }
+        }
+        
+        [Browsable(false),
+        DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual bool ShareDBLogonInfo {
+            get {
+                // Logon info is never shared, and assignments are ignored.
+                return false;
+            }
+            set {
+                
+            }
+        }
+        
+        [Browsable(false),
+        DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual System.TimeSpan CacheTimeOut {
+            get {
+                return CachedReportConstants.DEFAULT_TIMEOUT;
+            }
+            set {
+                
+            }
+        }
+        
+        public virtual ReportDocument CreateReport() {
+            BankReportN report;
+            report = new BankReportN();
+            // The report takes this component's site, which is null while the component is
+            // unsited.
+            report.Site = this.Site;
+            return report;
+        }
+        
+        public virtual string GetCustomizedCacheKey(RequestContext request) {
+            // A null key always lets the cache build its default key.
+            string key = null;
+            return key;
+        }
+    }
+}
