@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
-using InstititueManagementSystem;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Data.OleDb;
 
