@@ -34,7 +34,6 @@ namespace ZalraTo
 			this.Controls.Add(this.CRViewer1);
 			this.Name = "Form1";
 			this.Text = "Report";
-			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
 			this.ResumeLayout(false);
 
 		}
