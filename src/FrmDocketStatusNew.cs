@@ -261,26 +261,31 @@ namespace ZalraTo
 			// This needs the form to have a Parent. It runs outside the try, so a failure here is
 			// not shown in the message box.
 			this.Parent.Refresh();
+			OleDbDataReader dr=null;
 			try
 			{
 				cmbDocketNo.Items.Add("Temp Item");
 				cmbDocketNo.Items.Clear();
 				string myCmd ="select FD from DocketMaster ";
 				OleDbCommand myOleDbCommand =new OleDbCommand(myCmd,FrontClass.dbConnection);
-				OleDbDataReader dr=myOleDbCommand.ExecuteReader();
+				dr=myOleDbCommand.ExecuteReader();
 				while (dr.Read()==true)
 				{
 					// GetString needs FD to be a non-null string column. A null FD throws and
 					// stops the list partway.
 					cmbDocketNo.Items.Add(dr.GetString(0).ToString());
 				}
-				// The reader is closed only on success. If Read or GetString throws, it stays open
-				// on the shared connection.
-				dr.Close();
 			}
 			catch(Exception ex)
 			{
 				MessageBox.Show(ex.Message);
+			}
+			finally
+			{
+				// Also when Read or GetString throws, so the reader does not stay open on the
+				// shared connection.
+				if(dr!=null)
+					dr.Close();
 			}
 		}
 

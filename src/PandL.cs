@@ -137,9 +137,9 @@ namespace ZalraTo
 			try
 			{
 				// Detailed view: the first six characters of ACC plus "000" are matched to a
-				// codeNo; Distinct drops rows that come out identical after the cut. For example,
+				// codeNo; rows that come out identical after the cut all stay. For example,
 				// an ACC of "123456" gives "123456000", and left(...,6) keeps "123456".
-				string sql = "SELECT Distinct left(ACC+'000',6) as ACC,AccountMaster.Name as Name,AmountDebit AS DebitAmount,AmountCredit AS CreditAmount " +
+				string sql = "SELECT left(ACC+'000',6) as ACC,AccountMaster.Name as Name,AmountDebit AS DebitAmount,AmountCredit AS CreditAmount " +
 					"FROM  BalanceSheet inner join Accountmaster on left(ACC+'000',6)=codeNo order by ACC";
 				OleDbDataAdapter adapter = new OleDbDataAdapter(sql, FrontClass.dbConnection);
 				adapter.Fill(objds,"BalanceSheet");

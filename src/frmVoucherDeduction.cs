@@ -56,6 +56,7 @@ namespace ZalraTo
 
         public frmVoucherDeduction()
         {
+            oCmd = new OleDbCommand();
             InitializeComponent();
             FillControls();
         }
@@ -82,8 +83,9 @@ namespace ZalraTo
             finally
             {
                 // Runs on success and on error, so the shared reader is closed before oCmd runs
-                // another query.
-                NewoReader.Close();
+                // another query. It is null if the query itself failed.
+                if (NewoReader != null)
+                    NewoReader.Close();
             }
         }
 
@@ -327,9 +329,16 @@ namespace ZalraTo
         {
             var empID = "0";
             var count = 0;
+            var deleted = 0;
             // Row.Count > 1 stops the loop once only the grid's blank new-entry row is left.
             while (count < deductionGridView.SelectedRows.Count && deductionGridView.Rows.Count > 1)
             {
+                // The blank new-entry row has no ID and is skipped.
+                if (deductionGridView.SelectedRows[count].IsNewRow)
+                {
+                    count += 1;
+                    continue;
+                }
                 // Cell 0 holds the ID column of the grid query, and it is the key of the delete.
                 empID = deductionGridView.SelectedRows[count].Cells[0].Value.ToString();
 
@@ -343,7 +352,7 @@ namespace ZalraTo
                     using (var deleteCmd = new OleDbCommand(S, FrontClass.dbConnection))
                     {
                         deleteCmd.Parameters.AddWithValue("?", empID);
-                        deleteCmd.ExecuteNonQuery();
+                        deleted += deleteCmd.ExecuteNonQuery();
                     }
                 }
                 catch (Exception ee)
@@ -354,7 +363,7 @@ namespace ZalraTo
 
                 count += 1;
             }
-            MessageBox.Show("DELETED! Total " + count.ToString() + " rows deleted", "Error Message",
+            MessageBox.Show("DELETED! Total " + deleted.ToString() + " rows deleted", "Error Message",
                 MessageBoxButtons.OK, MessageBoxIcon.Information);
             // The grid is reloaded once after all the deletes, so the selected rows stay fixed
             // while the loop runs.

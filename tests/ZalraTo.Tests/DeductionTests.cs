@@ -56,5 +56,27 @@ namespace ZalraTo.Tests
 				Assert.Equal(1, Ui.Find<DataGridView>(Open(ui, "Payment"), "deductionGridView").Rows.Count);
 			}
 		}
+
+		[Fact]
+		public void FormOpensWithoutAVoucherAndWhenTheAccountsCannotBeRead()
+		{
+			using (Ui ui = new Ui(Accounts))
+			{
+				frmVoucherDeduction form = null;
+				Assert.Null(Ui.Said(() => form = new frmVoucherDeduction()));
+				Assert.Equal(2, Ui.Find<ComboBox>(form, "cmbACC").Items.Count);
+				form.Dispose();
+				FrontClass.dbConnection.Close();
+				try
+				{
+					Assert.NotNull(Ui.Said(() => form = Open(ui, "Voucher")));
+					Assert.Empty(Ui.Find<ComboBox>(form, "cmbACC").Items);
+				}
+				finally
+				{
+					FrontClass.dbConnection.Open();
+				}
+			}
+		}
 	}
 }

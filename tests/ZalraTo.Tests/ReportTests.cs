@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using ZalraTo.Reports;
@@ -49,14 +50,14 @@ namespace ZalraTo.Tests
 		[Fact]
 		public void ProfitAndLossDetailedShowsGroupsAndAccountsCutToSixCharacters()
 		{
-			using (Ui ui = new Ui(Revenue))
+			using (Ui ui = new Ui(Revenue + "INSERT INTO Ledger (ACC, Date, AmountDebit, AmountCredit) VALUES ('510001001', '2026-12-14', 0, 950);"))
 			{
 				PandL form = ui.Open<PandL>("mnuProfitLoss");
 				Assert.Null(Ui.Click(form, "button1"));
 				string report = Ui.Report();
 				Assert.StartsWith("CRProfitLoss" + Environment.NewLine + "Text1: Profit and Loss Account for the period of ", report);
-				Assert.Contains("510000 | Revenue Group | 0 | 950", report);
-				Assert.Contains("510001 | Cash Sales | 0 | 950", report);
+				Assert.Contains("510000 | Revenue Group | 0 | 1900", report);
+				Assert.Equal(2, report.Split('\n').Count(line => line.Trim() == "510001 | Cash Sales | 0 | 950"));
 			}
 		}
 

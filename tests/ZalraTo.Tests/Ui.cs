@@ -45,11 +45,16 @@ namespace ZalraTo.Tests
 			return (T)parent.Controls.Find(name, true)[0];
 		}
 
+		public static string Click(Control parent, string button)
+		{
+			return Said(() => Find<Button>(parent, button).PerformClick());
+		}
+
 		/// <summary>
-		/// Clicks the button, closing each message box or dialog that it shows, and returns what
+		/// Runs the action, closing each message box or dialog that it shows, and returns what
 		/// they said (null if none showed).
 		/// </summary>
-		public static string Click(Control parent, string button)
+		public static string Said(Action action)
 		{
 			List<string> said = new List<string>();
 			using (Timer timer = new Timer())
@@ -66,7 +71,7 @@ namespace ZalraTo.Tests
 					}
 				};
 				timer.Start();
-				Find<Button>(parent, button).PerformClick();
+				action();
 			}
 			return said.Count == 0 ? null : string.Join("\n", said);
 		}
