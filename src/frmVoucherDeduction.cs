@@ -28,7 +28,7 @@ namespace ZalraTo
 
         private Button cmdAdd;
         private Label lblACC;
-        private int VCount;
+        private int voucherId;
         private OleDbDataReader NewoReader;
         private DataGridView deductionGridView;
         private string deductionType;
@@ -48,9 +48,9 @@ namespace ZalraTo
             oCmd = new OleDbCommand();
             InitializeComponent();
             FillControls();
-            // VCount must be set before UpdateDataGrid, which filters the grid rows by this
+            // voucherId must be set before UpdateDataGrid, which filters the grid rows by this
             // voucher id.
-            VCount = VoucherID;
+            voucherId = VoucherID;
             UpdateDataGrid();
         }
 
@@ -230,17 +230,17 @@ namespace ZalraTo
                 // parameters are added.
                 oCmd.Parameters.AddWithValue("?", Convert.ToString(cmbACC.SelectedItem));
                 NewoReader = oCmd.ExecuteReader();
-                var NameId1 = "";
+                var accountName = "";
 
                 // Takes only the first matching row. If no row matches, the label is cleared to an
                 // empty string.
                 while (NewoReader.Read())
                 {
-                    NameId1 = NewoReader.GetString(0);
+                    accountName = NewoReader.GetString(0);
                     break;
                 }
                 NewoReader.Close();
-                lblACC.Text = NameId1;
+                lblACC.Text = accountName;
             }
             catch (Exception ee)
             {
@@ -273,7 +273,7 @@ namespace ZalraTo
                 {
                     // The values are bound in the column order VoucherID, ACC, Amount, and each is
                     // passed as text.
-                    insertCmd.Parameters.AddWithValue("?", VCount.ToString());
+                    insertCmd.Parameters.AddWithValue("?", voucherId.ToString());
                     insertCmd.Parameters.AddWithValue("?", cmbACC.Text);
                     insertCmd.Parameters.AddWithValue("?", txtAmount.Text);
                     recordAffected = insertCmd.ExecuteNonQuery();
@@ -314,11 +314,11 @@ namespace ZalraTo
             if (deductionType == "Payment")
                 oCmd.CommandText =
                     "Select PaymentDeductions.ID,AccountMaster.Name,PaymentDeductions.Amount  from PaymentDeductions inner join AccountMaster  on PaymentDeductions.ACC=AccountMaster.CodeNo  where VoucherID='" +
-                    VCount.ToString() + "'";
+                    voucherId.ToString() + "'";
             else
                 oCmd.CommandText =
                     "Select Deductions.ID,AccountMaster.Name,Deductions.Amount  from Deductions inner join AccountMaster  on Deductions.ACC=AccountMaster.CodeNo  where VoucherID='" +
-                    VCount.ToString() + "'";
+                    voucherId.ToString() + "'";
 
             var da = new OleDbDataAdapter(oCmd);
             da.Fill(ds);
@@ -327,7 +327,7 @@ namespace ZalraTo
 
         private void cmdDelete_Click(object sender, EventArgs e)
         {
-            var empID = "0";
+            var deductionId = "0";
             var count = 0;
             var deleted = 0;
             // Row.Count > 1 stops the loop once only the grid's blank new-entry row is left.
@@ -340,7 +340,7 @@ namespace ZalraTo
                     continue;
                 }
                 // Cell 0 holds the ID column of the grid query, and it is the key of the delete.
-                empID = deductionGridView.SelectedRows[count].Cells[0].Value.ToString();
+                deductionId = deductionGridView.SelectedRows[count].Cells[0].Value.ToString();
 
                 try
                 {
@@ -351,7 +351,7 @@ namespace ZalraTo
                         S = "delete from deductions  where ID=?";
                     using (var deleteCmd = new OleDbCommand(S, FrontClass.dbConnection))
                     {
-                        deleteCmd.Parameters.AddWithValue("?", empID);
+                        deleteCmd.Parameters.AddWithValue("?", deductionId);
                         deleted += deleteCmd.ExecuteNonQuery();
                     }
                 }
