@@ -61,7 +61,7 @@ namespace ZalraTo
 			this.cmdShow.Size = new System.Drawing.Size(80, 24);
 			this.cmdShow.TabIndex = 1;
 			this.cmdShow.Text = "&Summarized";
-			this.cmdShow.Click += new System.EventHandler(this.button1_Click);
+			this.cmdShow.Click += new System.EventHandler(this.cmdShow_Click);
 			// 
 			// txtTitle
 			// 
@@ -79,7 +79,7 @@ namespace ZalraTo
 			this.button1.Size = new System.Drawing.Size(80, 24);
 			this.button1.TabIndex = 2;
 			this.button1.Text = "&Detailed";
-			this.button1.Click += new System.EventHandler(this.button1_Click_1);
+			this.button1.Click += new System.EventHandler(this.button1_Click);
 			// 
 			// PandL
 			// 
@@ -98,9 +98,9 @@ namespace ZalraTo
 		#endregion
 
 		/// <summary>
-		/// Wired to the "Summarized" button, not to button1.
+		/// Wired to the "Summarized" button.
 		/// </summary>
-		private void button1_Click(object sender, System.EventArgs e)
+		private void cmdShow_Click(object sender, System.EventArgs e)
 		{
 			DataSet objds = new DataSet();
 			try
@@ -122,16 +122,16 @@ namespace ZalraTo
 				// or the report fails, it stays open so the title can be corrected.
 				this.Close();
 			}
-			catch(Exception aa)
+			catch(Exception ex)
 			{
-				MessageBox.Show (aa.Message);
+				MessageBox.Show (ex.Message);
 			}
 		}
 
 		/// <summary>
 		/// Wired to the "Detailed" button (button1).
 		/// </summary>
-		private void button1_Click_1(object sender, System.EventArgs e)
+		private void button1_Click(object sender, System.EventArgs e)
 		{
 			DataSet objds = new DataSet();
 			try
@@ -152,9 +152,9 @@ namespace ZalraTo
 				objfrm.CRViewer1.Show();
 				this.Close();
 			}
-			catch(Exception aa)
+			catch(Exception ex)
 			{
-				MessageBox.Show (aa.Message);
+				MessageBox.Show (ex.Message);
 			}
 		}
 	}
