@@ -167,7 +167,7 @@ namespace ZalraTo
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "RptDocketStatusNew";
 			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-			this.Load += new System.EventHandler(this.RptDocketStatusNew_Load);
+			this.Load += new System.EventHandler(this.FrmDocketStatusNew_Load);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 
@@ -186,7 +186,7 @@ namespace ZalraTo
 				{
 					DataSet ds=new DataSet();
 					string docketNo = cmbDocketNo.Text.Trim();
-					string sqlDocketQuanity="Select P.DocketID, P.ProdID, S.name, P.Quantity from Planned P, Stock S where P.docketID=? AND S.StockACC = P.ProdID";
+					string sqlDocketQuantity="Select P.DocketID, P.ProdID, S.name, P.Quantity from Planned P, Stock S where P.docketID=? AND S.StockACC = P.ProdID";
 					string sqlDocketPlan = "Select * from TView where DocketID=?";
 					
 					// Balance is ordered minus delivered plus returned, e.g. 100 ordered, 70 on
@@ -224,7 +224,7 @@ namespace ZalraTo
 					da.SelectCommand.Parameters.AddWithValue("@DocketID", docketNo);
 					da.Fill(ds,"DocketPlan");
 
-					OleDbDataAdapter da2 = new OleDbDataAdapter(sqlDocketQuanity,FrontClass.dbConnection);
+					OleDbDataAdapter da2 = new OleDbDataAdapter(sqlDocketQuantity,FrontClass.dbConnection);
 					da2.SelectCommand.Parameters.AddWithValue("@DocketID", docketNo);
 					da2.Fill(ds,"DocketNo");
 
@@ -256,7 +256,7 @@ namespace ZalraTo
 			
 		}
 
-		private void RptDocketStatusNew_Load(object sender, System.EventArgs e)
+		private void FrmDocketStatusNew_Load(object sender, System.EventArgs e)
 		{
 			// This needs the form to have a Parent. It runs outside the try, so a failure here is
 			// not shown in the message box.
@@ -273,7 +273,7 @@ namespace ZalraTo
 				{
 					// GetString needs FD to be a non-null string column. A null FD throws and
 					// stops the list partway.
-					cmbDocketNo.Items.Add(dr.GetString(0).ToString());
+					cmbDocketNo.Items.Add(dr.GetString(0));
 				}
 			}
 			catch(Exception ex)
@@ -396,7 +396,7 @@ namespace ZalraTo
 				{
                 System.Data.DataSet ds = new DataSet();
 				string docketNo = cmbDocketNo.Text.Trim();
-				string sqlDocketQuanity="Select P.DocketID, P.ProdID, S.name, P.Quantity from Planned P, Stock S where P.docketID=? AND S.StockACC = P.ProdID";
+				string sqlDocketQuantity="Select P.DocketID, P.ProdID, S.name, P.Quantity from Planned P, Stock S where P.docketID=? AND S.StockACC = P.ProdID";
 				string sqlDocketPlan = "Select * from TView where DocketID=?";
 					
 				// All joins are INNER, so a docket with no delivery voucher, or whose ProdCode has
@@ -416,7 +416,7 @@ namespace ZalraTo
 				da.SelectCommand.Parameters.AddWithValue("@DocketID", docketNo);
 				da.Fill(ds,"DocketPlan");
 
-				OleDbDataAdapter da2 = new OleDbDataAdapter(sqlDocketQuanity,FrontClass.dbConnection);
+				OleDbDataAdapter da2 = new OleDbDataAdapter(sqlDocketQuantity,FrontClass.dbConnection);
 				da2.SelectCommand.Parameters.AddWithValue("@DocketID", docketNo);
 				da2.Fill(ds,"DocketNo");
 
