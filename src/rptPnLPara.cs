@@ -199,7 +199,7 @@ namespace ZalraTo
 			     myDataAdapter.Fill(myDataSet,"trading_view");
 					myDataAdapter2.Fill(myDataSet,"trading1");
                   ZalraTo.Reports.CRTrading cr = new ZalraTo.Reports.CRTrading();
-				 ((ZalraTo.Reports.CRTrading)cr).SetDataSource(myDataSet);
+				 cr.SetDataSource(myDataSet);
 				  ((TextObject)cr.Section2.ReportObjects["Text1"]).Text=this.txtTitle.Text;
                   Form1 frmView = new Form1();
                   // The viewer window is parented to whichever form is active at the moment of the
@@ -287,8 +287,8 @@ namespace ZalraTo
 				myDataAdapter2.Fill(myDataSet,"PandLExpenses");
 
                 ZalraTo.Reports.CRPandL cr = new ZalraTo.Reports.CRPandL();
-                ((ZalraTo.Reports.CRPandL)cr).OpenSubreport("GProfit").SetDataSource(myDataSet);
-                ((ZalraTo.Reports.CRPandL)cr).SetDataSource(myDataSet);
+                cr.OpenSubreport("GProfit").SetDataSource(myDataSet);
+                cr.SetDataSource(myDataSet);
                 ((TextObject)cr.Section2.ReportObjects["txtYear"]).Text = "FOR THE YEAR ENDED " + FrontClass.CurrentFiscalYear.Split('|')[1];
                 Form1 frmView = new Form1();
                 frmView.MdiParent = ActiveForm;
